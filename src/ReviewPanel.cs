@@ -26,7 +26,7 @@ public class ReviewPanel : MonoBehaviour
         {
             UIGameManager._instance.Comment();
             UIGameManager._instance.isShow = 1;
-            PlayerPrefs.SetInt("isShow", UIGameManager._instance.isShow);
+            PlayerPrefs.SetInt(PersonData.isShow, UIGameManager._instance.isShow);
         }
         gameObject.SetActive(false);
     }
