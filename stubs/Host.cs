@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static Assembly game;
         internal static double time;
         internal static int frame;
-        internal static bool quit;
+        public static bool quit { get; internal set; }
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Coroutine> invokes = new List<Coroutine>();
         internal static List<Coroutine> coroutines = new List<Coroutine>();
