@@ -148,7 +148,7 @@ namespace UnityEngine
             }
             GameObject gameObject = (GameObject)obj;
             objects.Remove(gameObject);
-            gameObject.transform.SetParent(null, false);
+            gameObject.transform.parent?.children.Remove(gameObject.transform);
             foreach (Transform child in gameObject.transform.children.ToList()) Destroy(child.gameObject);
         }
 
