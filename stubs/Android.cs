@@ -10,9 +10,11 @@ namespace UnityEngine
         protected string className;
         string instanceName;
 
+        void Print(string methodName, object[] args) => Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+
         public void Call(string methodName, params object[] args)
         {
-            Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Print(methodName, args);
             switch (methodName)
             {
                 case "Load_VideoAd":
@@ -39,7 +41,7 @@ namespace UnityEngine
 
         public T CallStatic<T>(string methodName, params object[] args)
         {
-            Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Print(methodName, args);
             return (T)(object)new AndroidJavaObject { className = className, instanceName = (string)args[0] };
         }
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -9,30 +8,6 @@ using Xunit;
 public class CoreTests
 {
     public CoreTests() => Host.Reset(typeof(UIGameManager).Assembly);
-
-    [Fact]
-    public void PanelsShowHideAndAd2PanelCloses()
-    {
-        BasePanel panel = new GameObject("BasePanel").AddComponent<BasePanel>();
-        GameObject ad2 = new GameObject("Ad2Panel");
-        GameObject bg = new GameObject("bg");
-        bg.transform.SetParent(ad2.transform, false);
-        Button close = new GameObject("CloseBtn").AddComponent<Button>();
-        close.transform.SetParent(bg.transform, false);
-        ad2.AddComponent<Ad2Panel>();
-        Host.Step(0.1);
-        Assert.False(ad2.activeSelf);
-
-        panel.Show();
-        CanvasGroup group = panel.GetComponent<CanvasGroup>();
-        Assert.True(panel.IsShow && group.alpha == 1 && group.blocksRaycasts);
-        panel.Hide();
-        Assert.False(panel.IsShow || group.alpha != 0 || group.blocksRaycasts);
-
-        ad2.SetActive(true);
-        close.onClick.Invoke();
-        Assert.False(ad2.activeSelf);
-    }
 
     [Fact]
     public void EventCenterAddsBroadcastsAndRemoves()

@@ -81,6 +81,25 @@ public class GameTests
     }
 
     [Fact]
+    public void PanelsShowHideAndAd2PanelCloses()
+    {
+        Play();
+        BasePanel panel = Canvas.Find("BasePanel").GetComponent<BasePanel>();
+        GameObject ad2 = Canvas.Find("Ad2Panel").gameObject;
+        Assert.False(ad2.activeSelf);
+
+        panel.Show();
+        CanvasGroup group = panel.GetComponent<CanvasGroup>();
+        Assert.True(panel.IsShow && group.alpha == 1 && group.blocksRaycasts);
+        panel.Hide();
+        Assert.False(panel.IsShow || group.alpha != 0 || group.blocksRaycasts);
+
+        ad2.SetActive(true);
+        ad2.transform.Find("bg/CloseBtn").GetComponent<Button>().onClick.Invoke();
+        Assert.False(ad2.activeSelf);
+    }
+
+    [Fact]
     public void HintAndAnswerShowTheCurrentSection()
     {
         PlayerPrefs.SetInt(PersonData.CurrentSectionId, 1);
