@@ -40,7 +40,7 @@ public class TtadManager : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (jo != null && escapeTimes == 0)
             {

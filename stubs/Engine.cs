@@ -45,6 +45,8 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetKey(KeyCode key) => Host.keys.Contains(key);
+        //按下的那一帧
+        public static bool GetKeyDown(KeyCode key) => GetKey(key) && Host.frame == Host.keyFrame;
     }
 
     public static class Debug

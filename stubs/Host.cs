@@ -17,6 +17,7 @@ namespace UnityEngine
         internal static Assembly game;
         internal static double time;
         internal static int frame;
+        internal static int keyFrame;
         public static bool quit { get; internal set; }
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Coroutine> invokes = new List<Coroutine>();
@@ -69,11 +70,12 @@ namespace UnityEngine
             while (!quit && time < end) Frame();
         }
 
-        //按下一个键，持续一帧
-        public static void Press(KeyCode key)
+        //按下一个键，持续 frames 帧
+        public static void Press(KeyCode key, int frames = 1)
         {
             keys.Add(key);
-            Frame();
+            keyFrame = frame + 1;
+            for (int i = 0; i < frames; i++) Frame();
             keys.Clear();
         }
 

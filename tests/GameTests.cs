@@ -228,7 +228,8 @@ public class GameTests
         Host.Step(0.1);
         Assert.Contains("LoadScene Init", Host.Log);
 
-        Host.Press(KeyCode.Escape);
+        Host.Press(KeyCode.Escape, 5);
+        Assert.False(Host.quit);
         Host.Step(2);
         Host.Press(KeyCode.Escape);
         Assert.False(Host.quit);
