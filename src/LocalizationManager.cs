@@ -116,6 +116,7 @@ public class LocalizationManager
                 }
             }
         }
+        request.Dispose();
     }
 
 }

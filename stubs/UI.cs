@@ -37,7 +37,7 @@ namespace UnityEngine.SceneManagement
 namespace UnityEngine.Networking
 {
     //只读本地文件
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         string uri;
         public DownloadHandler downloadHandler = new DownloadHandler();
@@ -49,6 +49,9 @@ namespace UnityEngine.Networking
             downloadHandler.text = File.ReadAllText(uri);
             return downloadHandler;
         }
+
+        //本地文件读完即关，无可释放
+        public void Dispose() { }
     }
 
     public class DownloadHandler
