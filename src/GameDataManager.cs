@@ -37,8 +37,7 @@ public class GameDataManager
         {
             return 0;
         }
-        string content = json;
-        jsonData = JsonUtility.FromJson<JsonData>(content);
+        jsonData = JsonUtility.FromJson<JsonData>(json);
         jsonDataList.Add(this.jsonData);
         return 1;
     }
@@ -53,9 +52,8 @@ public class GameDataManager
         {
             return 0;
         }
-        string content = json;
         //记录下当前的关卡数据,关卡名称
-        stageConfig = JsonUtility.FromJson<StageConfigData>(content);
+        stageConfig = JsonUtility.FromJson<StageConfigData>(json);
         return 1;
     }
 }
