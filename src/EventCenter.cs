@@ -10,17 +10,17 @@ public class EventCenter
 {
     //用于存储事件类型和委托关系
     // 事件池
-    private static Dictionary<EventType, Delegate> m_MeassageAction = new Dictionary<EventType, Delegate>();    
+    private static Dictionary<EventType, Delegate> m_MessageAction = new Dictionary<EventType, Delegate>();    
     //控制添加事件    eventType事件码 callBack回调函数
     private static void OnListenerAdding(EventType eventType, Delegate callBack)
     {
         //如果事件池没有包含事件码，为该事件码注册null
-        if (!m_MeassageAction.ContainsKey(eventType))
+        if (!m_MessageAction.ContainsKey(eventType))
         {
-            m_MeassageAction.Add(eventType, null);        
+            m_MessageAction.Add(eventType, null);        
         }
         //事件池中查找该委托
-        Delegate d = m_MeassageAction[eventType];
+        Delegate d = m_MessageAction[eventType];
         //如果与回调函数类型不符，抛异常
         if (d!=null&&d.GetType()!=callBack.GetType())
         {
@@ -44,14 +44,14 @@ public class EventCenter
          * 都在字典中为事件类型亦或是其所对应的委托创建了一个空间
          * 所以下面的代码可放心执行
          * */
-        m_MeassageAction[eventType] = (CallBack)Delegate.Combine(m_MeassageAction[eventType], callBack);
+        m_MessageAction[eventType] = (CallBack)Delegate.Combine(m_MessageAction[eventType], callBack);
      }
 
     //Action的添加（一个参数）
     public static void AddListener<T>(EventType eventType, CallBack<T> callBack)
     {
         OnListenerAdding(eventType, callBack);
-        m_MeassageAction[eventType] = (CallBack<T>)Delegate.Combine(m_MeassageAction[eventType], callBack);
+        m_MessageAction[eventType] = (CallBack<T>)Delegate.Combine(m_MessageAction[eventType], callBack);
     }
 
     ////Action的移除
@@ -60,7 +60,7 @@ public class EventCenter
         //移除之前加以判断
         OnListenerRemoving(eventType, callBack);
         ////移除 eventType冗余的 委托 Action
-        m_MeassageAction[eventType] = (CallBack)Delegate.Remove(m_MeassageAction[eventType], callBack);
+        m_MessageAction[eventType] = (CallBack)Delegate.Remove(m_MessageAction[eventType], callBack);
         //如果eventType没有任何委托，从字典中移除 字典与委托 公用键
         OnListenerRemoved(eventType);
     }
@@ -71,7 +71,7 @@ public class EventCenter
         //移除之前加以判断
         OnListenerRemoving(eventType, callBack);
         ////移除 eventType冗余的 委托 Action
-        m_MeassageAction[eventType] = (CallBack<T>)Delegate.Remove(m_MeassageAction[eventType], callBack);
+        m_MessageAction[eventType] = (CallBack<T>)Delegate.Remove(m_MessageAction[eventType], callBack);
         //如果eventType没有任何委托，从字典中移除 字典与委托 公用键
         OnListenerRemoved(eventType);
     }
@@ -85,7 +85,7 @@ public class EventCenter
         //声明一个委托
         Delegate d;
         //该事件码确实对应某种类型函数(方法),是什么类型忽略
-        if (m_MeassageAction.TryGetValue(eventType, out d))
+        if (m_MessageAction.TryGetValue(eventType, out d))
         {
             //进行类型转换,buffer
             CallBack callback = d as CallBack;
@@ -100,7 +100,7 @@ public class EventCenter
     public static void BroadCast<T>(EventType eventType, T arg)
     {
         Delegate d;
-        if (m_MeassageAction.TryGetValue(eventType, out d))
+        if (m_MessageAction.TryGetValue(eventType, out d))
         {
             CallBack<T> callback = d as CallBack<T>;
             if (callback != null)
@@ -114,10 +114,10 @@ public class EventCenter
     private static void OnListenerRemoving(EventType eventType, Delegate callBack)
     {
         //如果存在该事件类型
-        if (m_MeassageAction.ContainsKey(eventType))
+        if (m_MessageAction.ContainsKey(eventType))
         {
             //判断委托是否存在
-            Delegate d = m_MeassageAction[eventType];
+            Delegate d = m_MessageAction[eventType];
             //委托为空
             if (d == null)
             {
@@ -138,9 +138,9 @@ public class EventCenter
     private static void OnListenerRemoved(EventType eventType)
     {
         //委托为空
-        if (m_MeassageAction[eventType] == null)
+        if (m_MessageAction[eventType] == null)
         {
-            m_MeassageAction.Remove(eventType);
+            m_MessageAction.Remove(eventType);
         }
     }
 }

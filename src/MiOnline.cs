@@ -23,7 +23,7 @@ public class MiOnline : MonoBehaviour
     }
 
     [RuntimeInitializeOnLoadMethod]
-    public static void InitSeccen()
+    public static void InitScene()
     {
         SceneManager.LoadScene("Init");
     }

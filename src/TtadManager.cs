@@ -64,7 +64,7 @@ public class TtadManager : MonoBehaviour
         escapeTimes = 0;
     }
 
-    private IEnumerator Delety(Action action,float timer)
+    private IEnumerator Delay(Action action,float timer)
     {
         yield return new WaitForSeconds(timer);
         action();
